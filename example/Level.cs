@@ -69,7 +69,7 @@ public static class Level {
 	// What the screen shows: the active objects, the texts that are set and the time scale.
 	static string Shows ()
 	{
-		if (gm == null) return "the menu";
+		if (gm == null) return "no level is open";
 		string shows = "shown:" + string.Concat (screen.Where (o => o.activeInHierarchy).Select (o => " " + o.name));
 		foreach (Text label in new [] { gm.current_level_text, gm.life_Health, gm.cashEarned, gm.lifeCash })
 			if (label.text != null) shows += " | " + label.name + ": " + label.text;

@@ -429,6 +429,7 @@ public class Game_Manager : MonoBehaviour {
 		ad_bonus_health = true;//for admob tracking
 
 		button_click_sound ();
+		AdsManager.Instance.showRewardedUnity ();
 
 	}
 
@@ -1108,8 +1109,8 @@ public class Game_Manager : MonoBehaviour {
 	{
 		fuel_audio.mute = false;
 		
-		// The fuel counter shown here blocks both fuel burn and the Escape key. end_fuel_once is
-		// cleared 2 seconds later, which allows the warning logic to run again.
+		// The fuel counter shown here blocks both fuel burn and the Escape key until active_gameplay
+		// hides it 2 seconds later and clears end_fuel_once, which allows the warning logic to run again.
 		Invoke("active_gameplay",2.0f);
 		alert_fuel.SetActive (false);
 		fuel_Counter_bg.SetActive (true);
@@ -1119,5 +1120,6 @@ public class Game_Manager : MonoBehaviour {
 	void active_gameplay()
 	{
 		end_fuel_once = false;
+		fuel_Counter_bg.SetActive (false);
 	}
 }
