@@ -198,7 +198,7 @@ public class Game_Manager : MonoBehaviour {
 		//health thingy
 		show_health ();
 		
-		// The start camera flag is set 3 seconds in.
+		// The start camera flag is set 3 seconds in, and Update then hands the start camera over.
 		Invoke ("disable_start_camera", 3.0f);
 
 		//Airforce only
@@ -544,6 +544,7 @@ public class Game_Manager : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
+		if (isCamera) came_on ();
 		//In Game Features goes here..	
 		//On Escape button, it will go to Pause screen.
 		if (Input.GetKeyDown(KeyCode.Escape))
