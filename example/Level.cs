@@ -12,7 +12,6 @@ using UnityEngine.UI;
 public static class Level {
 
 	public static Game_Manager gm;
-	private static int level;
 	private static bool demo, seagull;
 	private static List<GameObject> screen = new List<GameObject> ();
 	private static string[] buttons = { "onPauseClick", "onResumeClick", "Continue", "onMenuClick", "onNextClick", "onRestartClick",
@@ -34,10 +33,9 @@ public static class Level {
 		string[] word = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		switch (word [0]) {
 		case "load":
-			level = int.Parse (word [1]);
 			demo = word.Contains ("demo");
 			seagull = word.Contains ("seagull");
-			Engine.Load (level + 1);
+			Engine.Load (int.Parse (word [1]) + 1);
 			Engine.Frame ();
 			break;
 		case "wait": Engine.Run (Number (word [1]));
@@ -103,9 +101,8 @@ public static class Level {
 			Console.WriteLine ("the menu (scene 1) is not part of this project");
 			return;
 		}
-		level = index - 1;
 		gm = Make<Game_Manager> ("Game_Manager");
-		gm.current_Level = level;
+		gm.current_Level = index - 1;
 		gm.isDemo_level = demo;
 		gm.isSegull_level = seagull;
 		gm.gamePlay = Make ("gamePlay", true);

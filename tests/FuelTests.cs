@@ -4,16 +4,6 @@ using Xunit;
 
 public class FuelTests : Scene {
 
-	// 10 ticks of 5 s: the gauge steps down to fuel2, then the low-fuel alert opens.
-	public static void ToFuelAlert ()
-	{
-		Do ("load 2", "throttle 0.6", "set HeliController.islanded_Success true", "wait 49");
-		Assert.Equal (new [] { gm.fuel [2] }, gm.fuel.Where (o => o.activeInHierarchy));
-		Do ("wait 1");
-		Assert.True (gm.alert_fuel.activeInHierarchy);
-		Assert.False (gm.fuel_audio.mute);
-	}
-
 	[Fact]
 	public void NoBurnBeforeTheThrottleMovesAndTheLanding ()
 	{

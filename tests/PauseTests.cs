@@ -34,7 +34,7 @@ public class PauseTests : Scene {
 	[Fact]
 	public void EscapeOnTheLowFuelAlertShowsTheCounter ()
 	{
-		FuelTests.ToFuelAlert ();
+		ToFuelAlert ();
 		Do ("key escape");
 		Assert.False (gm.alert_fuel.activeInHierarchy || gm.pauseDialogue.activeInHierarchy);
 		Assert.True (gm.fuel_Counter_bg.activeInHierarchy);

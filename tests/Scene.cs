@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -31,6 +32,16 @@ public abstract class Scene {
 		string shows = null;
 		foreach (string line in lines) shows = Level.Do (line);
 		return shows;
+	}
+
+	// 10 ticks of 5 s: the gauge steps down to fuel2, then the low-fuel alert opens.
+	protected static void ToFuelAlert ()
+	{
+		Do ("load 2", "throttle 0.6", "set HeliController.islanded_Success true", "wait 49");
+		Assert.Equal (new [] { gm.fuel [2] }, gm.fuel.Where (o => o.activeInHierarchy));
+		Do ("wait 1");
+		Assert.True (gm.alert_fuel.activeInHierarchy);
+		Assert.False (gm.fuel_audio.mute);
 	}
 
 	protected int Printed (string line)
