@@ -204,7 +204,7 @@ public class Game_Manager : MonoBehaviour {
 		//Airforce only
 		th_Slider = throtle_Slider.GetComponent<Slider>();
 		
-		InvokeRepeating("countScore",.2f,.2f);
+		InvokeRepeating("checkPoint_Sound",.2f,.2f);
 		
 		InvokeRepeating ("changeFuelImage",fuel_decrease_rate,fuel_decrease_rate);
 
@@ -834,7 +834,7 @@ public class Game_Manager : MonoBehaviour {
 	
 	
 	
-	void countScore(){
+	void checkPoint_Sound(){
 		
 		
 		if (squareCheckPoint) {
